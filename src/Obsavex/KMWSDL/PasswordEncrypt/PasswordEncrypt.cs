@@ -61,9 +61,8 @@ namespace KMWSDL.PasswordEncrypt
       csEncrypt.Close();
       byte[] toEncrypt = msEncrypt.ToArray();
       msEncrypt.Close();
-      string tmp = System.Convert.ToBase64String(toEncrypt);
 
-      return tmp;
+      return System.Convert.ToBase64String(toEncrypt);
     }
 
     static private byte[] GenerateIV(byte[] keyByte, int len)
