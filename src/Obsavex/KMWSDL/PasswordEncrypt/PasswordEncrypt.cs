@@ -59,10 +59,10 @@ namespace KMWSDL.PasswordEncrypt
 
       csEncrypt.Write(buff, 0, buff.Length);
       csEncrypt.Close();
-      byte[] toEncrypt = msEncrypt.ToArray();
+      byte[] encrypted = msEncrypt.ToArray();
       msEncrypt.Close();
 
-      return System.Convert.ToBase64String(toEncrypt);
+      return System.Convert.ToBase64String(encrypted);
     }
 
     static private byte[] GenerateIV(byte[] keyByte, int len)
