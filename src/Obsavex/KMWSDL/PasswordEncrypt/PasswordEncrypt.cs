@@ -33,14 +33,14 @@ namespace KMWSDL.PasswordEncrypt
 
       MD5CryptoServiceProvider md5 = new MD5CryptoServiceProvider();
       byte[] keyMD5 = md5.ComputeHash(byte1);
-      byte[] ivMD5 = md5.ComputeHash(byte2);
+      byte[] keyEndMD5 = md5.ComputeHash(byte2);
 
       byte[] keyByte = new byte[24];
       int i;
       for(i = 0; i < 16; i++)
         keyByte[i] = keyMD5[i];
       for(int j = 0; j < 8; j++)
-        keyByte[16+j] = ivMD5[j];
+        keyByte[16+j] = keyEndMD5[j];
 
       TripleDESCryptoServiceProvider tdes = new TripleDESCryptoServiceProvider();
 
